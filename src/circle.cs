@@ -115,10 +115,7 @@ public class circle : MonoBehaviour
                         animator.SetBool("isActive", false);
                         gp.minusTries();
                         hasBeenClicked = true;
-                        // The tutorial still marks the run imperfect through gamePlay, so this
-                        // needs a gamePlay object in the tutorial scene.
-                        gamePlay gp1 = FindObjectOfType<gamePlay>();
-                        gp1.makeImperfect();
+                        gp.makeImperfect();
                     }
                 }
             }
