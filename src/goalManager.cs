@@ -25,12 +25,14 @@ public class goalManager : MonoBehaviour {
 
 		Scene myScene = SceneManager.GetActiveScene();
 
+		// A new player, with no level saved, starts at level 1.
+		if (!PlayerPrefs.HasKey ("Player Level")) {
+			PlayerPrefs.SetInt ("Player Level", 1);
+		}
         userrank = PlayerPrefs.GetInt ("Player Level");
         userstripes = PlayerPrefs.GetInt ("Player Stripes");
 
-		// Key for the goal table, e.g. rank 3 with 2 stripes gives "l3s2". Both prefs default to 0
-		// when unset, giving "l0s0", which matches no case, so every goal keeps its inspector
-		// value.
+		// Key for the goal table, e.g. rank 3 with 2 stripes gives "l3s2"; a new player gets "l1s0".
 		ls = "l" + userrank.ToString() + "s" + userstripes.ToString();
 
 		// First launch only: the flag starts at 1 so the first Awake builds the goals instead of

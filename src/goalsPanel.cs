@@ -19,6 +19,7 @@ public class goalsPanel : MonoBehaviour {
 	public void backPressed () {
 
 		animator.SetBool ("goalsclicked", false);
+		backbutton.goalsOpen = false;
 
 	}
 

@@ -211,6 +211,7 @@ public class statUpdate : MonoBehaviour {
         }
         else if (userrank == 7)
         {
+            currentStreak = UnityEngine.PlayerPrefs.GetInt("CurrentStreak");
             CurrentConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentConsecutivePerfect");
 
             CurrentP1ConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentP1ConsecutivePerfect");
