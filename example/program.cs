@@ -77,13 +77,14 @@ public static class program
     {
         string[] parts = call.Split('.');
         MonoBehaviour target = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == parts[0]);
-        if (target == null)
+        MethodInfo method = target == null ? null : target.GetType().GetMethod(parts[1]);
+        if (method == null)
         {
-            Console.WriteLine("no active " + parts[0]);
+            Console.WriteLine("no active " + call);
             return;
         }
         object[] values = argument == null ? new object[0] : new object[] { int.TryParse(argument, out int number) ? number : argument };
-        target.GetType().GetMethod(parts[1]).Invoke(target, BindingFlags.DoNotWrapExceptions, null, values, null);
+        method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, values, null);
     }
 
     /// <summary>A plain stand-in for Unity's renderer: what each shown part holds, a line an object.</summary>

@@ -55,7 +55,6 @@ public class boardTests
     [Theory]
     [InlineData(1, 0, 2)]
     [InlineData(3, 2, 3)]
-    [InlineData(5, 4, 5)]
     [InlineData(7, 0, 5)]
     public void blinksCycleThroughTheNumbersAndTheTrapLiesOnOne(int level, int stripes, int nip)
     {

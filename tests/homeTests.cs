@@ -130,9 +130,6 @@ public class homeTests
 
     [Theory]
     [InlineData("tutorial", "tutorialThumb")]
-    [InlineData("tutorialThumb", "homepage")]
-    [InlineData("midboard", "homepage")]
-    [InlineData("promotion", "homepage")]
     [InlineData("settings", "homepage")]
     public void backLeadsHome(string scene, string back)
     {

@@ -18,8 +18,9 @@ namespace GooglePlayGames
 
         public static PlayGamesPlatform Activate()
         {
-            Social.Active = instance ?? new PlayGamesPlatform();
-            return (PlayGamesPlatform)Social.Active;
+            instance = instance ?? new PlayGamesPlatform();
+            Social.Active = instance;
+            return instance;
         }
 
         public ILocalUser localUser

@@ -34,6 +34,11 @@ namespace UnityEngine
             return values;
         }
 
+        static void save()
+        {
+            File.WriteAllLines(file, values.Select(pair => pair.Key + "=" + pair.Value));
+        }
+
         public static int GetInt(string key)
         {
             return all().TryGetValue(key, out int value) ? value : 0;
@@ -42,7 +47,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             all()[key] = value;
-            File.WriteAllLines(file, values.Select(pair => pair.Key + "=" + pair.Value));
+            save();
         }
 
         public static bool HasKey(string key)
@@ -53,7 +58,7 @@ namespace UnityEngine
         public static void DeleteKey(string key)
         {
             all().Remove(key);
-            File.WriteAllLines(file, values.Select(pair => pair.Key + "=" + pair.Value));
+            save();
         }
     }
 }
