@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -83,7 +84,17 @@ public static class program
             Console.WriteLine("no active " + call);
             return;
         }
-        object[] values = argument == null ? new object[0] : new object[] { int.TryParse(argument, out int number) ? number : argument };
+        object[] values = new object[0];
+        if (argument != null)
+        {
+            TypeConverter converter = TypeDescriptor.GetConverter(method.GetParameters()[0].ParameterType);
+            if (!converter.IsValid(argument))
+            {
+                Console.WriteLine(call + " cannot take " + argument);
+                return;
+            }
+            values = new object[] { converter.ConvertFromInvariantString(argument) };
+        }
         method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, values, null);
     }
 
@@ -114,6 +125,11 @@ public static class program
             if (toggle != null)
             {
                 parts.Add("isOn " + toggle.isOn);
+            }
+            AudioSource audio = g.GetComponent<AudioSource>();
+            if (audio != null)
+            {
+                parts.Add("played " + audio.plays);
             }
             Animator animator = g.GetComponent<Animator>();
             if (animator != null)

@@ -155,7 +155,7 @@ namespace UnityEngine
 
         public static void LoadLevel(int index)
         {
-            Host.pending = index;
+            Host.pending = index < Host.scenes.Length ? index : -1;
         }
 
         public static void Quit()
