@@ -15,8 +15,7 @@ public class BackButton : MonoBehaviour
     
     void Update()
     {
-        // GetKey fires every frame while Escape is held, so backedUp can run repeatedly.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {   
             backedUp(scene.name);  
         }

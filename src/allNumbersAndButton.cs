@@ -67,6 +67,7 @@ public class allNumbersAndButton : MonoBehaviour
         int total = 0;
         int nipMinusOne = nip - 1;
         Debug.Log(totalMultiplierLess);
+        allBlinkNumbers.Clear();
         // Blinks are running totals that cycle through the combo, e.g. 3, 7, 12, 15, 19, 24 and so
         // on.
         for(int i = 1; i <= totalBlinks; i++){

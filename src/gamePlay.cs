@@ -414,11 +414,13 @@ public class gamePlay : MonoBehaviour
     
 
     /// <summary>
-    /// Resumes playback from pauseNumber.
+    /// Resumes playback from pauseNumber, or from the current cell when the old playback has not
+    /// yet seen the pause; that playback is stopped first.
     /// </summary>
     public void cg()
     {
         paused = false;
+        StopAllCoroutines();
         StartCoroutine(quickActivate());
     }
     // Start is called before the first frame update

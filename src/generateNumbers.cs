@@ -47,13 +47,13 @@ public class generateNumbers : MonoBehaviour
 
         Debug.Log("GNP" + nip);
 
+        numberCombo.Clear();
         for (int i = 1; i <= nip; i++)
         {
             string ilist = string.Empty;
             // The int overload of Random.Range excludes the upper bound, so each digit is between
             // 1 and 8.
             int number = Random.Range(1, 9);
-            // numberCombo is never cleared, so every call adds to the list.
             numberCombo.Add(number);
         }
 

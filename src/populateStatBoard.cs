@@ -241,7 +241,7 @@ public class populateStatBoard : MonoBehaviour
             {
                 statItem ns4 = s4.GetComponent<statItem>();
 
-                ns4.theGoal = statupdate.GoalCornersUL;
+                ns4.theGoal = statupdate.GoalCornersLL;
                 ns4.currentScore = statupdate.CurrentCornersLL;
                 ns4.updatedScore = statupdate.UpdatedCornersLL;
                 ns4.board = 6;
@@ -252,7 +252,7 @@ public class populateStatBoard : MonoBehaviour
             {
                 statItem ns5 = s5.GetComponent<statItem>();
 
-                ns5.theGoal = statupdate.GoalCornersUR;
+                ns5.theGoal = statupdate.GoalCornersLR;
                 ns5.currentScore = statupdate.CurrentCornersLR;
                 ns5.updatedScore = statupdate.UpdatedCornersLR;
                 ns5.board = 6;

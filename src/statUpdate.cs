@@ -692,7 +692,8 @@ public class statUpdate : MonoBehaviour {
         else if (lastCorrect == 0)
         {
             // A wrong board clears the streak, except right after a promotion, when the streak is
-            // kept once. saveStats then clears the Just Promoted flag.
+            // kept once. saveStats then clears the Just Promoted flag. The perfect run always ends.
+            UpdatedConsecutivePerfect = 0;
             if(justPromoted != 1)
             {
                 updatedStreak = 0;               

@@ -73,6 +73,8 @@ public class boardTests
         Assert.Contains(all.winningBlink, all.allBlinkNumbers);
         Assert.Equal(all.winningBlink, cells().Single(c => c.jackpot).orderPosition);
         Assert.Equal(all.allBlinkNumbers.Where(b => b != all.winningBlink), cells().Where(c => c.activated).Select(c => c.orderPosition).OrderBy(p => p));
+        all.createFullPattern();
+        Assert.Equal(new[] { nip, all.totalBlinks }, new[] { all.numberCombo.Count, all.allBlinkNumbers.Count });
     }
 
     [Fact]
@@ -152,6 +154,12 @@ public class boardTests
         Assert.Equal(game.pauseNumber - 1, played());
         pause.resumeGame();
         Assert.Equal(game.pauseNumber, played());
+        Host.run(0.4);
+        Host.hold(KeyCode.Escape);
+        pause.resumeGame();
+        int resumed = played();
+        Host.run(1.5);
+        Assert.InRange(played() - resumed, 0, 1);
         pause.quitGame();
         Host.tick();
         Assert.Equal("homepage", play.scene());

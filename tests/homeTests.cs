@@ -29,10 +29,10 @@ public class homeTests
         Host.tick();
         Object.FindObjectOfType<goalsPanel>().showGP();
         Assert.True(play.flag("goalsPanel", "goalsclicked"));
-        Host.pressMouse(1);
+        Host.hold(KeyCode.Escape, 3);
         Assert.False(play.flag("goalsPanel", "goalsclicked"));
         Assert.False(Host.quit);
-        Host.hold(KeyCode.Escape);
+        Host.pressMouse(1);
         Assert.True(Host.quit);
     }
 

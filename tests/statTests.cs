@@ -124,10 +124,10 @@ public class statTests
     [Fact]
     public void rowsFollowTheStoredGoalsAndAMissingGoalShowsFive()
     {
-        play.start("midboard", "Player Level=3, Player Stripes=1, GoalTotal=0, GoalCornersUL=1, GoalP2Perfect=2, GoalP3Consecutive=0, setTransferSource=0");
+        play.start("midboard", "Player Level=3, Player Stripes=1, GoalTotal=0, GoalCornersUL=1, GoalCornersUR=2, GoalCornersLL=3, GoalCornersLR=4, GoalP2Perfect=2, GoalP3Consecutive=0, setTransferSource=0");
         Host.run(1.1);
-        Assert.Equal(3, Object.FindObjectsOfType<statItem>().Length);
-        Assert.Equal("5", row(1, "theGoal"));
+        Assert.Equal(6, Object.FindObjectsOfType<statItem>().Length);
+        Assert.Equal(new[] { "5", "1", "2", "3", "4" }, Enumerable.Range(1, 5).Select(place => row(place, "theGoal")));
     }
 
     [Fact]
@@ -152,7 +152,7 @@ public class statTests
     [InlineData(0, 1, 0, 0)]
     public void theSeventhLevelCountsRunsWithoutLimit(int correct, int perfect, int consecutive, int consecutivePerfect)
     {
-        statUpdate seventh = stats($"Player Level=7, Correct={correct}, PerfectBoard={perfect}, Last Board=2, CurrentP2Consecutive=8, CurrentP2ConsecutivePerfect=3, setTransferSource=0");
-        Assert.Equal(new[] { consecutive, consecutivePerfect }, new[] { seventh.UpdatedP2Consecutive, seventh.UpdatedP2ConsecutivePerfect });
+        statUpdate seventh = stats($"Player Level=7, Correct={correct}, PerfectBoard={perfect}, Last Board=2, CurrentP2Consecutive=8, CurrentP2ConsecutivePerfect=3, CurrentConsecutivePerfect=3, CurrentStreak=5, setTransferSource=0");
+        Assert.Equal(new[] { consecutive, consecutivePerfect, consecutivePerfect, correct * 7 }, new[] { seventh.UpdatedP2Consecutive, seventh.UpdatedP2ConsecutivePerfect, seventh.UpdatedConsecutivePerfect, seventh.updatedStreak });
     }
 }

@@ -18,6 +18,7 @@ namespace UnityEngine
         internal static int scene = -1;
         internal static int pending = -1;
         internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static HashSet<int> buttons = new HashSet<int>();
         static List<Coroutine> routines = new List<Coroutine>();
 
@@ -106,6 +107,7 @@ namespace UnityEngine
                 }
             }
             keys.Clear();
+            keysDown.Clear();
             buttons.Clear();
             if (pending >= 0)
             {
@@ -121,10 +123,15 @@ namespace UnityEngine
             }
         }
 
-        public static void hold(KeyCode key)
+        /// <summary>Holds a key down for a number of frames; it goes down in the first.</summary>
+        public static void hold(KeyCode key, int frames = 1)
         {
-            keys.Add(key);
-            tick();
+            keysDown.Add(key);
+            for (int i = 0; i < frames && !quit; i++)
+            {
+                keys.Add(key);
+                tick();
+            }
         }
 
         public static void pressMouse(int button)

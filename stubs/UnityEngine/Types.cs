@@ -135,6 +135,11 @@ namespace UnityEngine
             return Host.keys.Contains(key);
         }
 
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return Host.keysDown.Contains(key);
+        }
+
         public static bool GetMouseButtonDown(int button)
         {
             return Host.buttons.Contains(button);
