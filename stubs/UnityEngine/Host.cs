@@ -18,7 +18,6 @@ namespace UnityEngine
         internal static int scene = -1;
         internal static int pending = -1;
         internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
-        internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static HashSet<int> buttons = new HashSet<int>();
         static List<Coroutine> routines = new List<Coroutine>();
 
@@ -107,7 +106,6 @@ namespace UnityEngine
                 }
             }
             keys.Clear();
-            keysDown.Clear();
             buttons.Clear();
             if (pending >= 0)
             {
@@ -123,13 +121,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Holds a key down for a number of frames; it goes down in the first.</summary>
+        /// <summary>Holds a key for a number of frames; it goes down in the first.</summary>
         public static void hold(KeyCode key, int frames = 1)
         {
-            keysDown.Add(key);
+            keys.Add(key);
             for (int i = 0; i < frames && !quit; i++)
             {
-                keys.Add(key);
                 tick();
             }
         }

@@ -130,14 +130,9 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key)
-        {
-            return Host.keys.Contains(key);
-        }
-
         public static bool GetKeyDown(KeyCode key)
         {
-            return Host.keysDown.Contains(key);
+            return Host.keys.Contains(key);
         }
 
         public static bool GetMouseButtonDown(int button)
