@@ -92,7 +92,6 @@ public class allNumbersAndButton : MonoBehaviour
     public void generateMysteryCircle(int mini){
         int min = mini + 2;
         int max = totalBlinks;
-        int remove = max;
         // Integer Random.Range excludes max, so the mystery index runs from nip + 2 to totalBlinks
         // - 1.
         mysteryCircle = Random.Range(min, max);

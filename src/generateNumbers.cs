@@ -50,7 +50,6 @@ public class generateNumbers : MonoBehaviour
         numberCombo.Clear();
         for (int i = 1; i <= nip; i++)
         {
-            string ilist = string.Empty;
             // The int overload of Random.Range excludes the upper bound, so each digit is between
             // 1 and 8.
             int number = Random.Range(1, 9);

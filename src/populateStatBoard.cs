@@ -552,7 +552,7 @@ public class populateStatBoard : MonoBehaviour
 
             // Each call adds new rows; existing statItemN objects are not removed first, so
             // repeated calls leave duplicate names that Find may pick up.
-            Transform ns1 = Instantiate(statItem, new Vector3(0, 0, transform.position.z), Quaternion.identity) as Transform;
+            Transform ns1 = Instantiate(statItem, new Vector3(0, 0, transform.position.z), Quaternion.identity);
 
             if (x > 1)
             {

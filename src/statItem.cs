@@ -22,11 +22,9 @@ public class statItem : MonoBehaviour {
 		// Children are matched by GameObject name, so renaming one skips its update.
 		Text[] components = gameObject.GetComponentsInChildren<Text>();
 		imgf.boardType (board);
-		int c = 0;
 		foreach (Text go in components) {
 
 			// we want the label text to be the same every single time.
-			c++;
 			if (go.name == "Label") {
 				go.text = theLabel;
 				//board 6 is for the quizresult.

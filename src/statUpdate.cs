@@ -125,7 +125,7 @@ public class statUpdate : MonoBehaviour {
         // Every rank below 7 loads goal and current pairs gated by stripes and rank.
         if (userrank != 7)
         {
-            GoalTotal = GoalTotal = UnityEngine.PlayerPrefs.GetInt("GoalTotal");
+            GoalTotal = UnityEngine.PlayerPrefs.GetInt("GoalTotal");
             CurrentTotal = UnityEngine.PlayerPrefs.GetInt("CurrentTotal");
 
             // Writing 0 here creates the key so later reads find it. It is only written, not saved
