@@ -62,7 +62,7 @@ public class insertNumberPattern : MonoBehaviour {
 		// Throws if createFullPattern produced an empty numberCombo.
 		nextInstance = numberPattern [0];
 
-		List<int> myFloatList = allnumbersandbutton.allBlinkNumbers;
+		List<int> blinkNumbers = allnumbersandbutton.allBlinkNumbers;
 
 		circle[] allcircles = FindObjectsOfType<circle> ();
 
@@ -71,9 +71,9 @@ public class insertNumberPattern : MonoBehaviour {
 		// otherwise.
 		foreach (circle c in allcircles) {
 
-			foreach (int f in myFloatList) {
+			foreach (int blink in blinkNumbers) {
 
-				if (c.orderPosition == f) {
+				if (c.orderPosition == blink) {
 
 
 					if (c.orderPosition == winningPosition) {

@@ -552,20 +552,20 @@ public class populateStatBoard : MonoBehaviour
 
             // Each call adds new rows; existing statItemN objects are not removed first, so
             // repeated calls leave duplicate names that Find may pick up.
-            Transform ns1 = Instantiate(statItem, new Vector3(0, 0, transform.position.z), Quaternion.identity);
+            Transform newRow = Instantiate(statItem, new Vector3(0, 0, transform.position.z), Quaternion.identity);
 
             if (x > 1)
             {
 
-                ns1.transform.position = new Vector3(0, -pOffset, transform.position.z);
+                newRow.transform.position = new Vector3(0, -pOffset, transform.position.z);
             }
 
             // Passing worldPositionStays = false makes the coordinates set above act as local
             // positions under this board.
-            ns1.transform.SetParent(gameObject.transform, false);
+            newRow.transform.SetParent(gameObject.transform, false);
             // This name is the key that populateStats uses to find the row, so it must stay
             // "statItem" followed by the 1-based index.
-            ns1.name = "statItem" + x;
+            newRow.name = "statItem" + x;
         }
 
     }

@@ -12,10 +12,10 @@ public class stripeOrNoStripe : MonoBehaviour {
     public Animator anim;
 
     void Start() {
-        GameObject gO  = GameObject.Find("withStripes");
-        GameObject gOTwo = GameObject.Find("NoStripes");
-        GameObject goStripes = GameObject.Find("numbersin");
-        Text myText = goStripes.GetComponent<Text> ();
+        GameObject withStripes = GameObject.Find("withStripes");
+        GameObject noStripes = GameObject.Find("NoStripes");
+        GameObject numbersIn = GameObject.Find("numbersin");
+        Text myText = numbersIn.GetComponent<Text> ();
 
         theStripes = PlayerPrefs.GetInt("Player Stripes");
         // Shown one above the stored value, so 1 stored stripe displays as 2.
@@ -23,11 +23,11 @@ public class stripeOrNoStripe : MonoBehaviour {
 
         if (theStripes == 0)
         {
-            gO.SetActive(false);
+            withStripes.SetActive(false);
         }
         else
         {
-            gOTwo.SetActive(false);
+            noStripes.SetActive(false);
             myText.text = displayStripes.ToString(); 
         }
     }
