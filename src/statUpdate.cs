@@ -102,17 +102,17 @@ public class statUpdate : MonoBehaviour {
     /// returns 0 for a missing key, so a fresh install starts at rank 0, stripes 0 and zero goals.
     /// </summary>
     void Awake() {
-        userrank = UnityEngine.PlayerPrefs.GetInt("Player Level");
-        userstripes = UnityEngine.PlayerPrefs.GetInt("Player Stripes");
-        lastBoard = UnityEngine.PlayerPrefs.GetInt("Last Board");
-        lastCorner = UnityEngine.PlayerPrefs.GetInt("Last Corner");
-        lastCorrect = UnityEngine.PlayerPrefs.GetInt("Correct");
-        justPromoted = UnityEngine.PlayerPrefs.GetInt("Just Promoted");
-        transferSource = UnityEngine.PlayerPrefs.GetInt("setTransferSource");
+        userrank = PlayerPrefs.GetInt("Player Level");
+        userstripes = PlayerPrefs.GetInt("Player Stripes");
+        lastBoard = PlayerPrefs.GetInt("Last Board");
+        lastCorner = PlayerPrefs.GetInt("Last Corner");
+        lastCorrect = PlayerPrefs.GetInt("Correct");
+        justPromoted = PlayerPrefs.GetInt("Just Promoted");
+        transferSource = PlayerPrefs.GetInt("setTransferSource");
         #region best streak and current streak getter
-        if (UnityEngine.PlayerPrefs.HasKey("BestStreak"))
+        if (PlayerPrefs.HasKey("BestStreak"))
         {
-            bestStreak = UnityEngine.PlayerPrefs.GetInt("BestStreak");
+            bestStreak = PlayerPrefs.GetInt("BestStreak");
         }
         else
         {
@@ -125,18 +125,18 @@ public class statUpdate : MonoBehaviour {
         // Every rank below 7 loads goal and current pairs gated by stripes and rank.
         if (userrank != 7)
         {
-            GoalTotal = UnityEngine.PlayerPrefs.GetInt("GoalTotal");
-            CurrentTotal = UnityEngine.PlayerPrefs.GetInt("CurrentTotal");
+            GoalTotal = PlayerPrefs.GetInt("GoalTotal");
+            CurrentTotal = PlayerPrefs.GetInt("CurrentTotal");
 
             // Writing 0 here creates the key so later reads find it. It is only written, not saved
             // to disk, until PlayerPrefs saves.
-            if (UnityEngine.PlayerPrefs.HasKey("CurrentStreak"))
+            if (PlayerPrefs.HasKey("CurrentStreak"))
             {
-                currentStreak = UnityEngine.PlayerPrefs.GetInt("CurrentStreak");
+                currentStreak = PlayerPrefs.GetInt("CurrentStreak");
             }
             else
             {
-                UnityEngine.PlayerPrefs.SetInt("CurrentStreak", 0);
+                PlayerPrefs.SetInt("CurrentStreak", 0);
                 currentStreak = 0;
             }
 
@@ -145,88 +145,88 @@ public class statUpdate : MonoBehaviour {
             // there.
             if (userstripes >= 1)
             {
-                GoalP1Consecutive = UnityEngine.PlayerPrefs.GetInt("GoalP1Consecutive");
-                GoalP1Perfect = UnityEngine.PlayerPrefs.GetInt("GoalP1Perfect");
+                GoalP1Consecutive = PlayerPrefs.GetInt("GoalP1Consecutive");
+                GoalP1Perfect = PlayerPrefs.GetInt("GoalP1Perfect");
 
-                GoalCornersUL = UnityEngine.PlayerPrefs.GetInt("GoalCornersUL");
-                GoalCornersUR = UnityEngine.PlayerPrefs.GetInt("GoalCornersUR");
-                GoalCornersLL = UnityEngine.PlayerPrefs.GetInt("GoalCornersLL");
-                GoalCornersLR = UnityEngine.PlayerPrefs.GetInt("GoalCornersLR");
+                GoalCornersUL = PlayerPrefs.GetInt("GoalCornersUL");
+                GoalCornersUR = PlayerPrefs.GetInt("GoalCornersUR");
+                GoalCornersLL = PlayerPrefs.GetInt("GoalCornersLL");
+                GoalCornersLR = PlayerPrefs.GetInt("GoalCornersLR");
 
-                CurrentP1Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP1Consecutive");
-                CurrentP1Perfect = UnityEngine.PlayerPrefs.GetInt("CurrentP1Perfect");
+                CurrentP1Consecutive = PlayerPrefs.GetInt("CurrentP1Consecutive");
+                CurrentP1Perfect = PlayerPrefs.GetInt("CurrentP1Perfect");
 
-                CurrentCornersUL = UnityEngine.PlayerPrefs.GetInt("CurrentCornersUL");
-                CurrentCornersUR = UnityEngine.PlayerPrefs.GetInt("CurrentCornersUR");
-                CurrentCornersLL = UnityEngine.PlayerPrefs.GetInt("CurrentCornersLL");
-                CurrentCornersLR = UnityEngine.PlayerPrefs.GetInt("CurrentCornersLR");
+                CurrentCornersUL = PlayerPrefs.GetInt("CurrentCornersUL");
+                CurrentCornersUR = PlayerPrefs.GetInt("CurrentCornersUR");
+                CurrentCornersLL = PlayerPrefs.GetInt("CurrentCornersLL");
+                CurrentCornersLR = PlayerPrefs.GetInt("CurrentCornersLR");
             }
 
             // Each rank unlocks one more board's goals cumulatively. For example, rank 4 loads
             // boards 2, 3 and 4 in addition to board 1. Unloaded goal fields stay 0.
             if (userrank >= 2)
             {
-                CurrentP2Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP2Consecutive");
-                CurrentP2Perfect = UnityEngine.PlayerPrefs.GetInt("CurrentP2Perfect");
+                CurrentP2Consecutive = PlayerPrefs.GetInt("CurrentP2Consecutive");
+                CurrentP2Perfect = PlayerPrefs.GetInt("CurrentP2Perfect");
 
-                GoalP2Consecutive = UnityEngine.PlayerPrefs.GetInt("GoalP2Consecutive");
-                GoalP2Perfect = UnityEngine.PlayerPrefs.GetInt("GoalP2Perfect");
+                GoalP2Consecutive = PlayerPrefs.GetInt("GoalP2Consecutive");
+                GoalP2Perfect = PlayerPrefs.GetInt("GoalP2Perfect");
             }
             if (userrank >= 3)
             {
-                CurrentP3Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP3Consecutive");
-                CurrentP3Perfect = UnityEngine.PlayerPrefs.GetInt("CurrentP3Perfect");
+                CurrentP3Consecutive = PlayerPrefs.GetInt("CurrentP3Consecutive");
+                CurrentP3Perfect = PlayerPrefs.GetInt("CurrentP3Perfect");
 
 
-                GoalP3Consecutive = UnityEngine.PlayerPrefs.GetInt("GoalP3Consecutive");
-                GoalP3Perfect = UnityEngine.PlayerPrefs.GetInt("GoalP3Perfect");
+                GoalP3Consecutive = PlayerPrefs.GetInt("GoalP3Consecutive");
+                GoalP3Perfect = PlayerPrefs.GetInt("GoalP3Perfect");
             }
             if (userrank >= 4)
             {
 
-                CurrentP4Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP4Consecutive");
-                CurrentP4Perfect = UnityEngine.PlayerPrefs.GetInt("CurrentP4Perfect");
+                CurrentP4Consecutive = PlayerPrefs.GetInt("CurrentP4Consecutive");
+                CurrentP4Perfect = PlayerPrefs.GetInt("CurrentP4Perfect");
 
-                GoalP4Consecutive = UnityEngine.PlayerPrefs.GetInt("GoalP4Consecutive");
-                GoalP4Perfect = UnityEngine.PlayerPrefs.GetInt("GoalP4Perfect");
+                GoalP4Consecutive = PlayerPrefs.GetInt("GoalP4Consecutive");
+                GoalP4Perfect = PlayerPrefs.GetInt("GoalP4Perfect");
             }
             if (userrank >= 5)
             {
 
-                CurrentP5Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP5Consecutive");
-                CurrentP5Perfect = UnityEngine.PlayerPrefs.GetInt("CurrentP5Perfect");
+                CurrentP5Consecutive = PlayerPrefs.GetInt("CurrentP5Consecutive");
+                CurrentP5Perfect = PlayerPrefs.GetInt("CurrentP5Perfect");
 
-                GoalP5Consecutive = UnityEngine.PlayerPrefs.GetInt("GoalP5Consecutive");
-                GoalP5Perfect = UnityEngine.PlayerPrefs.GetInt("GoalP5Perfect");
+                GoalP5Consecutive = PlayerPrefs.GetInt("GoalP5Consecutive");
+                GoalP5Perfect = PlayerPrefs.GetInt("GoalP5Perfect");
             }
             if (userrank >= 6)
             {
-                CurrentP6Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP6Consecutive");
-                CurrentP6Perfect = UnityEngine.PlayerPrefs.GetInt("CurrentP6Perfect");
+                CurrentP6Consecutive = PlayerPrefs.GetInt("CurrentP6Consecutive");
+                CurrentP6Perfect = PlayerPrefs.GetInt("CurrentP6Perfect");
 
-                GoalP6Consecutive = UnityEngine.PlayerPrefs.GetInt("GoalP6Consecutive");
-                GoalP6Perfect = UnityEngine.PlayerPrefs.GetInt("GoalP6Perfect");
+                GoalP6Consecutive = PlayerPrefs.GetInt("GoalP6Consecutive");
+                GoalP6Perfect = PlayerPrefs.GetInt("GoalP6Perfect");
 
             }
         }
         else if (userrank == 7)
         {
-            currentStreak = UnityEngine.PlayerPrefs.GetInt("CurrentStreak");
-            CurrentConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentConsecutivePerfect");
+            currentStreak = PlayerPrefs.GetInt("CurrentStreak");
+            CurrentConsecutivePerfect = PlayerPrefs.GetInt("CurrentConsecutivePerfect");
 
-            CurrentP1ConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentP1ConsecutivePerfect");
-            CurrentP2ConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentP2ConsecutivePerfect");
-            CurrentP3ConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentP3ConsecutivePerfect");
-            CurrentP4ConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentP4ConsecutivePerfect");
-            CurrentP5ConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentP5ConsecutivePerfect");
-            CurrentP6ConsecutivePerfect = UnityEngine.PlayerPrefs.GetInt("CurrentP6ConsecutivePerfect");
+            CurrentP1ConsecutivePerfect = PlayerPrefs.GetInt("CurrentP1ConsecutivePerfect");
+            CurrentP2ConsecutivePerfect = PlayerPrefs.GetInt("CurrentP2ConsecutivePerfect");
+            CurrentP3ConsecutivePerfect = PlayerPrefs.GetInt("CurrentP3ConsecutivePerfect");
+            CurrentP4ConsecutivePerfect = PlayerPrefs.GetInt("CurrentP4ConsecutivePerfect");
+            CurrentP5ConsecutivePerfect = PlayerPrefs.GetInt("CurrentP5ConsecutivePerfect");
+            CurrentP6ConsecutivePerfect = PlayerPrefs.GetInt("CurrentP6ConsecutivePerfect");
 
-            CurrentP1Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP1Consecutive");
-            CurrentP2Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP2Consecutive");
-            CurrentP3Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP3Consecutive");
-            CurrentP4Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP4Consecutive");
-            CurrentP5Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP5Consecutive");
-            CurrentP6Consecutive = UnityEngine.PlayerPrefs.GetInt("CurrentP6Consecutive");
+            CurrentP1Consecutive = PlayerPrefs.GetInt("CurrentP1Consecutive");
+            CurrentP2Consecutive = PlayerPrefs.GetInt("CurrentP2Consecutive");
+            CurrentP3Consecutive = PlayerPrefs.GetInt("CurrentP3Consecutive");
+            CurrentP4Consecutive = PlayerPrefs.GetInt("CurrentP4Consecutive");
+            CurrentP5Consecutive = PlayerPrefs.GetInt("CurrentP5Consecutive");
+            CurrentP6Consecutive = PlayerPrefs.GetInt("CurrentP6Consecutive");
         }
         #endregion
         // Started from Awake, so the first yield delays the stat board until after this frame's
@@ -243,10 +243,10 @@ public class statUpdate : MonoBehaviour {
     IEnumerator updateStats() {
         if (transferSource == 1)
         {
-            UnityEngine.Debug.Log("transfer source is game board");
+            Debug.Log("transfer source is game board");
             plusMinus();
             yield return new WaitForSeconds(2);
-            UnityEngine.Debug.Log("YIELD");
+            Debug.Log("YIELD");
             if (userrank != 7)
             {
                 // Promotion must be judged after plusMinus, because it compares Updated* values,
@@ -258,12 +258,12 @@ public class statUpdate : MonoBehaviour {
         }
         else if (transferSource == 0)
         {
-            UnityEngine.Debug.Log("transfer source is home Page");
+            Debug.Log("transfer source is home Page");
             plusMinus();
             isPromoted = false;
             yield return new WaitForSeconds(1);
             psb.poStatBoard(isPromoted);
-            UnityEngine.Debug.Log("called");
+            Debug.Log("called");
         }
     }
 
@@ -382,7 +382,7 @@ public class statUpdate : MonoBehaviour {
     /// nothing, so updatedRank and updatedStripes stay 0.
     /// </summary>
     public void promoteIfPromoted() {
-        UnityEngine.Debug.Log("has the user been promoted? :" + isPromoted);
+        Debug.Log("has the user been promoted? :" + isPromoted);
         if (isPromoted)
         {
             if (userstripes < 4)
@@ -525,15 +525,15 @@ public class statUpdate : MonoBehaviour {
            
             // PerfectBoard is read here, not in Awake, and only for a correct board. Values other
             // than 0 or 1 leave UpdatedConsecutivePerfect as copied.
-            lastPerfect = UnityEngine.PlayerPrefs.GetInt("PerfectBoard");
+            lastPerfect = PlayerPrefs.GetInt("PerfectBoard");
             if(lastPerfect == 0)
             {
-                UnityEngine.Debug.Log("Last board was not perfect");
+                Debug.Log("Last board was not perfect");
                 UpdatedConsecutivePerfect = 0;
             }
             else if (lastPerfect == 1)
             {
-                UnityEngine.Debug.Log("Last board was perfect");
+                Debug.Log("Last board was perfect");
                 UpdatedConsecutivePerfect = CurrentConsecutivePerfect + 1;
             }
             // Below rank 7, board counters are capped at their goals. At rank 7 they climb without
@@ -786,7 +786,7 @@ public class statUpdate : MonoBehaviour {
     public void checkBestStreak() {
         if (updatedStreak > bestStreak)
         {
-            UnityEngine.PlayerPrefs.SetInt("BestStreak", updatedStreak);
+            PlayerPrefs.SetInt("BestStreak", updatedStreak);
             pgio.reportScore(updatedStreak);
         }
     }
@@ -798,86 +798,86 @@ public class statUpdate : MonoBehaviour {
     public void saveStats() {
 
         checkBestStreak();
-        UnityEngine.PlayerPrefs.SetInt("Just Promoted", 0);
+        PlayerPrefs.SetInt("Just Promoted", 0);
 
-        UnityEngine.PlayerPrefs.SetInt("CurrentStreak", updatedStreak);
+        PlayerPrefs.SetInt("CurrentStreak", updatedStreak);
         // Saves only the counters that Awake loads for this rank, so counters for locked boards
         // stay untouched.
         if(!isPromoted){
             if(userrank != 7){
-                UnityEngine.PlayerPrefs.SetInt("CurrentTotal",UpdatedTotal);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP1Perfect",UpdatedP1Perfect);
-                UnityEngine.PlayerPrefs.SetInt("CurrentCornersUL",UpdatedCornersUL);
-                UnityEngine.PlayerPrefs.SetInt("CurrentCornersUR",UpdatedCornersUR);
-                UnityEngine.PlayerPrefs.SetInt("CurrentCornersLL",UpdatedCornersLL);
-                UnityEngine.PlayerPrefs.SetInt("CurrentCornersLR",UpdatedCornersLR);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP1Consecutive",UpdatedP1Consecutive);
+                PlayerPrefs.SetInt("CurrentTotal",UpdatedTotal);
+                PlayerPrefs.SetInt("CurrentP1Perfect",UpdatedP1Perfect);
+                PlayerPrefs.SetInt("CurrentCornersUL",UpdatedCornersUL);
+                PlayerPrefs.SetInt("CurrentCornersUR",UpdatedCornersUR);
+                PlayerPrefs.SetInt("CurrentCornersLL",UpdatedCornersLL);
+                PlayerPrefs.SetInt("CurrentCornersLR",UpdatedCornersLR);
+                PlayerPrefs.SetInt("CurrentP1Consecutive",UpdatedP1Consecutive);
                 if(userrank >= 2){
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP2Consecutive",UpdatedP2Consecutive);
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP2Perfect",UpdatedP2Perfect);
+                    PlayerPrefs.SetInt("CurrentP2Consecutive",UpdatedP2Consecutive);
+                    PlayerPrefs.SetInt("CurrentP2Perfect",UpdatedP2Perfect);
                 }
                 if(userrank >= 3){
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP3Consecutive",UpdatedP3Consecutive);
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP3Perfect",UpdatedP3Perfect);
+                    PlayerPrefs.SetInt("CurrentP3Consecutive",UpdatedP3Consecutive);
+                    PlayerPrefs.SetInt("CurrentP3Perfect",UpdatedP3Perfect);
                 }
                 if(userrank >= 4){
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP4Consecutive",UpdatedP4Consecutive);
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP4Perfect",UpdatedP4Perfect);
+                    PlayerPrefs.SetInt("CurrentP4Consecutive",UpdatedP4Consecutive);
+                    PlayerPrefs.SetInt("CurrentP4Perfect",UpdatedP4Perfect);
                 }
                 if(userrank >= 5){
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP5Consecutive",UpdatedP5Consecutive);
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP5Perfect",UpdatedP5Perfect);
+                    PlayerPrefs.SetInt("CurrentP5Consecutive",UpdatedP5Consecutive);
+                    PlayerPrefs.SetInt("CurrentP5Perfect",UpdatedP5Perfect);
                 }
                 if(userrank >= 6){
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP6Consecutive",UpdatedP6Consecutive);
-                    UnityEngine.PlayerPrefs.SetInt("CurrentP6Perfect",UpdatedP6Perfect);
+                    PlayerPrefs.SetInt("CurrentP6Consecutive",UpdatedP6Consecutive);
+                    PlayerPrefs.SetInt("CurrentP6Perfect",UpdatedP6Perfect);
                 }
             }
             else if(userrank == 7){
-                UnityEngine.PlayerPrefs.SetInt("CurrentP1Consecutive",UpdatedP1Consecutive);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP2Consecutive",UpdatedP2Consecutive);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP3Consecutive",UpdatedP3Consecutive);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP4Consecutive",UpdatedP4Consecutive);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP5Consecutive",UpdatedP5Consecutive);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP6Consecutive",UpdatedP6Consecutive);
-                UnityEngine.PlayerPrefs.SetInt("CurrentConsecutivePerfect",UpdatedConsecutivePerfect);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP1ConsecutivePerfect",UpdatedP1ConsecutivePerfect);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP2ConsecutivePerfect", UpdatedP2ConsecutivePerfect);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP3ConsecutivePerfect", UpdatedP3ConsecutivePerfect);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP4ConsecutivePerfect", UpdatedP4ConsecutivePerfect);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP5ConsecutivePerfect", UpdatedP5ConsecutivePerfect);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP6ConsecutivePerfect", UpdatedP6ConsecutivePerfect);
+                PlayerPrefs.SetInt("CurrentP1Consecutive",UpdatedP1Consecutive);
+                PlayerPrefs.SetInt("CurrentP2Consecutive",UpdatedP2Consecutive);
+                PlayerPrefs.SetInt("CurrentP3Consecutive",UpdatedP3Consecutive);
+                PlayerPrefs.SetInt("CurrentP4Consecutive",UpdatedP4Consecutive);
+                PlayerPrefs.SetInt("CurrentP5Consecutive",UpdatedP5Consecutive);
+                PlayerPrefs.SetInt("CurrentP6Consecutive",UpdatedP6Consecutive);
+                PlayerPrefs.SetInt("CurrentConsecutivePerfect",UpdatedConsecutivePerfect);
+                PlayerPrefs.SetInt("CurrentP1ConsecutivePerfect",UpdatedP1ConsecutivePerfect);
+                PlayerPrefs.SetInt("CurrentP2ConsecutivePerfect", UpdatedP2ConsecutivePerfect);
+                PlayerPrefs.SetInt("CurrentP3ConsecutivePerfect", UpdatedP3ConsecutivePerfect);
+                PlayerPrefs.SetInt("CurrentP4ConsecutivePerfect", UpdatedP4ConsecutivePerfect);
+                PlayerPrefs.SetInt("CurrentP5ConsecutivePerfect", UpdatedP5ConsecutivePerfect);
+                PlayerPrefs.SetInt("CurrentP6ConsecutivePerfect", UpdatedP6ConsecutivePerfect);
             }
         }else if(isPromoted){
-            UnityEngine.PlayerPrefs.SetInt("CurrentTotal",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP1Consecutive",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP1Perfect",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentCornersUL",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentCornersUR",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentCornersLL",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentCornersLR",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP2Consecutive",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP2Perfect",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP3Consecutive",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP3Perfect",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP4Consecutive",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP4Perfect",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP5Consecutive",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP5Perfect",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP6Consecutive",0);
-            UnityEngine.PlayerPrefs.SetInt("CurrentP6Perfect",0);
-            UnityEngine.PlayerPrefs.SetInt("Level Beginner",1);
+            PlayerPrefs.SetInt("CurrentTotal",0);
+            PlayerPrefs.SetInt("CurrentP1Consecutive",0);
+            PlayerPrefs.SetInt("CurrentP1Perfect",0);
+            PlayerPrefs.SetInt("CurrentCornersUL",0);
+            PlayerPrefs.SetInt("CurrentCornersUR",0);
+            PlayerPrefs.SetInt("CurrentCornersLL",0);
+            PlayerPrefs.SetInt("CurrentCornersLR",0);
+            PlayerPrefs.SetInt("CurrentP2Consecutive",0);
+            PlayerPrefs.SetInt("CurrentP2Perfect",0);
+            PlayerPrefs.SetInt("CurrentP3Consecutive",0);
+            PlayerPrefs.SetInt("CurrentP3Perfect",0);
+            PlayerPrefs.SetInt("CurrentP4Consecutive",0);
+            PlayerPrefs.SetInt("CurrentP4Perfect",0);
+            PlayerPrefs.SetInt("CurrentP5Consecutive",0);
+            PlayerPrefs.SetInt("CurrentP5Perfect",0);
+            PlayerPrefs.SetInt("CurrentP6Consecutive",0);
+            PlayerPrefs.SetInt("CurrentP6Perfect",0);
+            PlayerPrefs.SetInt("Level Beginner",1);
             // These hold the values from promoteIfPromoted; with stripes above 4 both are 0.
-            UnityEngine.PlayerPrefs.SetInt("Player Level", updatedRank);
-            UnityEngine.PlayerPrefs.SetInt("Player Stripes", updatedStripes);
+            PlayerPrefs.SetInt("Player Level", updatedRank);
+            PlayerPrefs.SetInt("Player Stripes", updatedStripes);
             if(userrank == 7){
-                UnityEngine.PlayerPrefs.SetInt("CurrentConsecutivePerfect", 0);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP1ConsecutivePerfect", 0);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP2ConsecutivePerfect", 0);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP3ConsecutivePerfect", 0);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP4ConsecutivePerfect", 0);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP5ConsecutivePerfect", 0);
-                UnityEngine.PlayerPrefs.SetInt("CurrentP6ConsecutivePerfect", 0);
+                PlayerPrefs.SetInt("CurrentConsecutivePerfect", 0);
+                PlayerPrefs.SetInt("CurrentP1ConsecutivePerfect", 0);
+                PlayerPrefs.SetInt("CurrentP2ConsecutivePerfect", 0);
+                PlayerPrefs.SetInt("CurrentP3ConsecutivePerfect", 0);
+                PlayerPrefs.SetInt("CurrentP4ConsecutivePerfect", 0);
+                PlayerPrefs.SetInt("CurrentP5ConsecutivePerfect", 0);
+                PlayerPrefs.SetInt("CurrentP6ConsecutivePerfect", 0);
             }
         }
     }
