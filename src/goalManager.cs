@@ -23,8 +23,6 @@ public class goalManager : MonoBehaviour {
 
 	void Awake() {
 
-		Scene myScene = SceneManager.GetActiveScene();
-
 		// A new player, with no level saved, starts at level 1.
 		if (!PlayerPrefs.HasKey ("Player Level")) {
 			PlayerPrefs.SetInt ("Player Level", 1);
